@@ -211,7 +211,7 @@ public class InGameGUI : MonoBehaviour {
 	/// <summary>
 	/// Time.timeScale 0 also freezes Invoke, WaitForSeconds and the respawn countdown until resume.
 	/// </summary>
-	public void paused_btn_pressed() {
+	public void pause_btn_pressed() {
         Show_Banner();
         hud_canvas.SetActive(false);
         show_ads();
@@ -301,7 +301,7 @@ public class InGameGUI : MonoBehaviour {
     /// Clears the countdown so Update cannot open the fail panel after the player has respawned.
     /// </summary>
     public void respwan_things() {
-        base.SendMessage("player_respwaned");
+        base.SendMessage("player_respwan");
         can_fill_respwan_image = false;
         respwan_image_fill_time = 0f;
         respwan_image_fill.fillAmount = 0f;

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class read_date : MonoBehaviour {
+	public static bool dev_release;
+}
