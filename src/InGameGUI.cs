@@ -161,8 +161,7 @@ public class InGameGUI : MonoBehaviour {
         }
         update_soldier_killed();
         // Zero damage draws full health and hides the armour label at start.
-        int dad_amount = 0;
-        health_changes(dad_amount);
+        health_changes(0);
     }
 
     /// <summary>
