@@ -18,7 +18,7 @@ public class InGameGUI : MonoBehaviour {
 	private bool is_game_ended;
 	private bool game_status;
 	private int soldier_killed;
-	private int infantry_units_killed;
+	private int humvee_destroyed;
 	private int heli_destroyed;
 	private int total_coins;
 	private int player_health;
@@ -468,13 +468,13 @@ public class InGameGUI : MonoBehaviour {
         Show_Banner();
         hud_canvas.SetActive(false);
         soldier_killed = GameManager.soldier_killed;
-		infantry_units_killed = GameManager.humvee_destroyed;
+		humvee_destroyed = GameManager.humvee_destroyed;
 		heli_destroyed = GameManager.heli_destroyed;
         
 		int soldier_award = UnityEngine.Random.Range(3, 6);
 		int head_shot_count = Gun.head_shot_count;
 		int head_shot_awards = Gun.head_shot_count * 5;
-		total_coins = (soldier_killed * soldier_award) + (infantry_units_killed * 5) + (heli_destroyed * 10) ;
+		total_coins = (soldier_killed * soldier_award) + (humvee_destroyed * 5) + (heli_destroyed * 10) ;
 		// Coins are saved only on success. On failure the computed total stays in total_coins
 		// unsaved, and only the respawn countdown starts.
 		if (game_status) {
