@@ -385,13 +385,13 @@ public class InGameGUI : MonoBehaviour {
 	public void rocket_kit_pressed(){
 		int current_coins = PlayerPrefs.GetInt ("total_coins");
 		int price_rocket_kit = 750;
-		int new_value = 3;
+		int rockets_in_kit = 3;
 		if (current_coins >= price_rocket_kit) {
 			current_coins = current_coins - price_rocket_kit;
 			PlayerPrefs.SetInt ("total_coins", current_coins);
-			PlayerPrefs.SetInt ("rocket_count",new_value);
-			total_rocket_pack = new_value;
-			rocket_count.text = new_value.ToString();
+			PlayerPrefs.SetInt ("rocket_count",rockets_in_kit);
+			total_rocket_pack = rockets_in_kit;
+			rocket_count.text = rockets_in_kit.ToString();
 			GameObject.FindGameObjectWithTag ("gun").SendMessage ("update_rocket");
 			
 		} else {
