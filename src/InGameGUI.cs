@@ -300,7 +300,7 @@ public class InGameGUI : MonoBehaviour {
     /// Clears the countdown so Update cannot open the fail panel after the player has respawned.
     /// </summary>
     public void respwan_things() {
-        base.SendMessage("player_respwan");
+        SendMessage("player_respwan");
         can_fill_respwan_image = false;
         respwan_image_fill_time = 0f;
         respwan_image_fill.fillAmount = 0f;
